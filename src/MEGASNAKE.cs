@@ -396,13 +396,22 @@ namespace _SemOpgave
 			Close();
 		}
 
+		/// <summary>
+		/// Stops and resumes only the snakes that are playing: started and not dead.
+		/// </summary>
 		private void pauseToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (!timer1.Enabled) timer1.Enabled = true;
-			else timer1.Enabled = false;
+			if (slange[0].SnakeEnabled && !slange[0].Dead)
+			{
+				if (!timer1.Enabled) timer1.Enabled = true;
+				else timer1.Enabled = false;
+			}
 
-			if (!timer2.Enabled) timer2.Enabled = true;
-			else timer2.Enabled = false;
+			if (slange[1].SnakeEnabled && !slange[1].Dead)
+			{
+				if (!timer2.Enabled) timer2.Enabled = true;
+				else timer2.Enabled = false;
+			}
 		}
 
 		private void startToolStripMenuItem_Click(object sender, EventArgs e)

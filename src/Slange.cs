@@ -165,9 +165,9 @@ namespace _SemOpgave
             }
 
             bool IsHitingWall = false;
-            // Keeps looping after a hit, so touching several walls calls SnakeColidint more than
-            // once in a single step.
-            for (int i = 0; i < walls.Count; i++)
+            // Stops at the first wall hit and is skipped after a self-hit, so a death calls
+            // SnakeColidint once even where walls overlap.
+            for (int i = 0; i < walls.Count && !itemIsDead; i++)
             {
                 IsHitingWall = SharedMethods.ColisionDetection(walls[i].Location, walls[i].Width, walls[i].Height,
                     slange[p].Location[slange[p].Location.Count - 1], slange[p].Size, slange[p].Size);
@@ -175,6 +175,7 @@ namespace _SemOpgave
                 if (IsHitingWall)
                 {
                     SnakeColidint(slange, p, timer);
+                    break;
                 }
             }
         }

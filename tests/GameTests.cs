@@ -65,6 +65,54 @@ namespace MegaSnake.Tests
 		}
 
 		[Fact]
+		public void ADeathIsRecordedOnceOnOverlappingWallsAndOnAWallWhereTheBodyLies()
+		{
+			Play.FreshDatabase();
+			using (MEGASNAKE game = Play.Game())
+			{
+				// Two walls on one spot, two steps ahead of player 1.
+				List<Wall> walls = Play.Field<List<Wall>>(game, "walls");
+				walls.Add(new Wall(new Point(50, 180), 10, 10));
+				walls.Add(new Wall(new Point(50, 180), 10, 10));
+				Play.Click(game, "startToolStripMenuItem");
+				Assert.Equal(new[] { "PlayerName" }, Play.Answer(() => Play.Steer(game, Keys.W, Keys.W), "Ann"));
+
+				Play.Click(game, "newGameToolStripMenuItem");
+				Play.Click(game, "startToolStripMenuItem");
+				Play.Steer(game, Keys.W, Keys.W, Keys.W);
+				Play.Field<Slange[]>(game, "slange")[0].Length = 5;
+				// A wall where the body lies: the last step meets both.
+				Play.Field<List<Wall>>(game, "walls").Add(new Wall(new Point(50, 180), 10, 10));
+				Assert.Equal(new[] { "PlayerName" }, Play.Answer(() => Play.Steer(game, Keys.A, Keys.S, Keys.D), "Bo"));
+				Assert.Equal(2, DB.getScoreTable().Count);
+			}
+		}
+
+		[Fact]
+		public void PauseStopsAndResumesOnlyTheSnakesThatArePlaying()
+		{
+			using (MEGASNAKE game = Play.Game())
+			{
+				Timer timer1 = Play.Field<Timer>(game, "timer1");
+				Timer timer2 = Play.Field<Timer>(game, "timer2");
+				Play.Click(game, "startToolStripMenuItem");
+				Play.Click(game, "pauseToolStripMenuItem1");
+				Assert.False(timer1.Enabled || timer2.Enabled);
+				Play.Click(game, "pauseToolStripMenuItem1");
+				Assert.True(timer1.Enabled);
+				Assert.False(timer2.Enabled);
+
+				Play.Click(game, "startPlayer2ToolStripMenuItem");
+				Play.TickUntilDead(game, 0);
+				Play.Click(game, "pauseToolStripMenuItem1");
+				Assert.False(timer1.Enabled || timer2.Enabled);
+				Play.Click(game, "pauseToolStripMenuItem1");
+				Assert.False(timer1.Enabled);
+				Assert.True(timer2.Enabled);
+			}
+		}
+
+		[Fact]
 		public void WasdSteerPlayerOneAndTheArrowsPlayerTwo()
 		{
 			using (MEGASNAKE game = Play.Game())

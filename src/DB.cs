@@ -72,8 +72,13 @@ namespace _SemOpgave
 			catch (OleDbException ex)
 			{
 				// Only OleDbException is caught. The list comes back with whatever rows were read,
-				// or empty if the open failed. A Convert error is not caught.
+				// or empty if the open failed. A Convert error is not caught, but the connection
+				// is still closed.
 				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				connection.Close();
 			}
 			//returns the Tabel that was fetched
 			return wllTble;
@@ -104,6 +109,10 @@ namespace _SemOpgave
 			{
 				MessageBox.Show(ex.Message);
 			}
+			finally
+			{
+				connection.Close();
+			}
 			//returns the Table that was fetched
 			return Scre;
 		}
@@ -132,6 +141,10 @@ namespace _SemOpgave
 			{
 				MessageBox.Show(ex.Message);
 			}
+			finally
+			{
+				connection.Close();
+			}
 		}
 
 		/// <summary>
@@ -140,8 +153,8 @@ namespace _SemOpgave
 		public static void setWallTable(Int32 mapName, List<Wall> walls)
 		{
 			OleDbConnection connection = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetDirectoryName(Application.ExecutablePath) + "\\MegaSnake.mdb");
-			// The delete and the inserts are separate commands with no transaction. The inserts
-			// run even if the delete failed.
+			// The delete and the inserts are separate commands with no transaction. If the delete
+			// fails, nothing is inserted, so the old walls are not doubled.
 			OleDbCommand cmd = new OleDbCommand("delete from MegaSnakeWalls where Map=?", connection);
 			cmd.Parameters.AddWithValue("@Map", mapName.ToString());
 			try
@@ -154,6 +167,11 @@ namespace _SemOpgave
 			catch (OleDbException ex)
 			{
 				MessageBox.Show(ex.Message);
+				return;
+			}
+			finally
+			{
+				connection.Close();
 			}
 			// Each wall is inserted on its own connection and shows its own message. An empty list
 			// only clears the map.
@@ -179,6 +197,10 @@ namespace _SemOpgave
 				catch (OleDbException ex)
 				{
 					MessageBox.Show(ex.Message + "," + msg);
+				}
+				finally
+				{
+					cnn.Close();
 				}
 			}
 		}

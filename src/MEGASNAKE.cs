@@ -292,15 +292,18 @@ namespace _SemOpgave
 
 			for (int i = 0; i < slange.Length; i++)
 			{
+				SolidBrush brush = new SolidBrush(slange[i].SnakeColor);
 				if (!(slange[i].Dead))
 				{
-					g.DrawString("Snake " + (i + 1) + " Point: " + slange[i].Score, stringFont, new SolidBrush(slange[i].SnakeColor), new PointF(10 + i * 190, 30));
+					g.DrawString("Snake " + (i + 1) + " Point: " + slange[i].Score, stringFont, brush, new PointF(10 + i * 190, 30));
 				}
 				else
 				{
-					g.DrawString("Snake " + (i + 1) + " Point: " + slange[i].Score + " "+"Dead", stringFont, new SolidBrush(slange[i].SnakeColor), new PointF(10 + i * 190, 30));
+					g.DrawString("Snake " + (i + 1) + " Point: " + slange[i].Score + " "+"Dead", stringFont, brush, new PointF(10 + i * 190, 30));
 				}
+				brush.Dispose();
 			}
+			stringFont.Dispose();
 		}
 
 		/// <summary>
@@ -377,14 +380,18 @@ namespace _SemOpgave
 			{
 				// Snakes are filled first, so food and walls drawn afterwards cover them where
 				// they overlap.
-				g.FillPath(new SolidBrush(slange[i].SnakeColor), slange[i].DrawSnake());
+				using (SolidBrush brush = new SolidBrush(slange[i].SnakeColor))
+				using (System.Drawing.Drawing2D.GraphicsPath path = slange[i].DrawSnake())
+					g.FillPath(brush, path);
 			}
 
-			g.FillPath(new SolidBrush(Color.Black), mad.DrawFood());
+			using (System.Drawing.Drawing2D.GraphicsPath path = mad.DrawFood())
+				g.FillPath(Brushes.Black, path);
 
 			for (int i = 0; i < walls.Count; i++)
 			{
-				g.FillPath(new SolidBrush(Color.Gray), walls[i].DrawWall());
+				using (System.Drawing.Drawing2D.GraphicsPath path = walls[i].DrawWall())
+					g.FillPath(Brushes.Gray, path);
 			}
 		}
 

@@ -138,11 +138,13 @@ namespace _SemOpgave
 			Graphics g = e.Graphics;
 			for (int i = 0; i < walls.Count; i++)
 			{
-				g.FillPath(new SolidBrush(Color.Gray), walls[i].DrawWall());
+				using (System.Drawing.Drawing2D.GraphicsPath path = walls[i].DrawWall())
+					g.FillPath(Brushes.Gray, path);
 			}
 			if (drawing != null)
 			{
-				g.FillPath(new SolidBrush(Color.DarkGray), drawing.DrawWall());
+				using (System.Drawing.Drawing2D.GraphicsPath path = drawing.DrawWall())
+					g.FillPath(Brushes.DarkGray, path);
 			}
 		}
 	}

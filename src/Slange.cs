@@ -208,6 +208,7 @@ namespace _SemOpgave
                         PlayerName pn = new PlayerName();
                         pn.ShowDialog();
                         DB.setScoreTable(new Score(pn.getName, slange[i].score));
+                        pn.Dispose();
                     }
                 }
             }

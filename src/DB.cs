@@ -46,7 +46,7 @@ namespace _SemOpgave
 		/// </summary>
 		public static List<Wall> getWallTable(Int32 mapName)
 		{
-			List<Wall> wllTble = new List<Wall>();
+			List<Wall> wallTable = new List<Wall>();
 
 			// MegaSnake.mdb must sit in the folder of the executable. The Jet 4.0 provider is
 			// 32-bit only.
@@ -64,7 +64,7 @@ namespace _SemOpgave
 				{
 					// Column sTop holds X and sLeft holds Y. This mirrors setWallTable, so both
 					// methods must change together.
-					wllTble.Add(new Wall(new Point(Convert.ToInt32(dbReader["sTop"].ToString()), Convert.ToInt32(dbReader["sLeft"].ToString())), Convert.ToInt32(dbReader["sWidth"].ToString()), Convert.ToInt32(dbReader["sHeight"].ToString())));
+					wallTable.Add(new Wall(new Point(Convert.ToInt32(dbReader["sTop"].ToString()), Convert.ToInt32(dbReader["sLeft"].ToString())), Convert.ToInt32(dbReader["sWidth"].ToString()), Convert.ToInt32(dbReader["sHeight"].ToString())));
 				}
 				dbReader.Close();
 				connection.Close();
@@ -81,7 +81,7 @@ namespace _SemOpgave
 				connection.Close();
 			}
 			//returns the Tabel that was fetched
-			return wllTble;
+			return wallTable;
 		}
 
 		/// <summary>
@@ -89,7 +89,7 @@ namespace _SemOpgave
 		/// </summary>
 		public static List<Score> getScoreTable()
 		{
-			List<Score> Scre = new List<Score>();
+			List<Score> scoreTable = new List<Score>();
 			OleDbConnection connection = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetDirectoryName(Application.ExecutablePath) + "\\MegaSnake.mdb");
 			// This returns every row, highest points first. The query has no row limit.
 			OleDbCommand dbCommand = new OleDbCommand("select * from MegaSnakeHighScore order by Points desc", connection);
@@ -100,7 +100,7 @@ namespace _SemOpgave
 
 				while (dbReader.Read())
 				{
-					Scre.Add(new Score(dbReader["Player"].ToString(), Convert.ToInt32(dbReader["Points"].ToString())));
+					scoreTable.Add(new Score(dbReader["Player"].ToString(), Convert.ToInt32(dbReader["Points"].ToString())));
 				}
 				dbReader.Close();
 				connection.Close();
@@ -114,7 +114,7 @@ namespace _SemOpgave
 				connection.Close();
 			}
 			//returns the Table that was fetched
-			return Scre;
+			return scoreTable;
 		}
 
 		/// <summary>
@@ -179,18 +179,18 @@ namespace _SemOpgave
 			{
 				OleDbConnection cnn = new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetDirectoryName(Application.ExecutablePath) + "\\MegaSnake.mdb");
 				string msg = "";
-				OleDbCommand SqlCommand = new OleDbCommand("insert into MegaSnakeWalls (Map,sTop,sLeft,sWidth,sHeight) values (?,?,?,?,?)", cnn);
-				SqlCommand.Parameters.AddWithValue("@Map", mapName.ToString());
+				OleDbCommand insertCommand = new OleDbCommand("insert into MegaSnakeWalls (Map,sTop,sLeft,sWidth,sHeight) values (?,?,?,?,?)", cnn);
+				insertCommand.Parameters.AddWithValue("@Map", mapName.ToString());
 				// X goes into sTop and Y into sLeft, the same mapping getWallTable reads back.
-				SqlCommand.Parameters.AddWithValue("@sTop", walls[i].Location.X.ToString());
-				SqlCommand.Parameters.AddWithValue("@sLeft", walls[i].Location.Y.ToString());
-				SqlCommand.Parameters.AddWithValue("@sWidth", walls[i].Width.ToString());
-				SqlCommand.Parameters.AddWithValue("@sHeight", walls[i].Height.ToString());
+				insertCommand.Parameters.AddWithValue("@sTop", walls[i].Location.X.ToString());
+				insertCommand.Parameters.AddWithValue("@sLeft", walls[i].Location.Y.ToString());
+				insertCommand.Parameters.AddWithValue("@sWidth", walls[i].Width.ToString());
+				insertCommand.Parameters.AddWithValue("@sHeight", walls[i].Height.ToString());
 				try
 				{
-					SqlCommand.Connection = cnn;
+					insertCommand.Connection = cnn;
 					cnn.Open();
-					SqlCommand.ExecuteNonQuery();
+					insertCommand.ExecuteNonQuery();
 					cnn.Close();
 					MessageBox.Show("Data Gemt");
 				}

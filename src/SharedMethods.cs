@@ -9,7 +9,7 @@ namespace _SemOpgave
         /// Treats both elements as boxes given by their top-left corners. They hit when their
         /// centres are closer on both axes than the sum of the half-sizes minus 2.
         /// </summary>
-        public static bool ColisionDetection(Point pontElement1, int widthElement1, int heightElement1, Point pointElement2, int widthElement2, int heightElement2)
+        public static bool ColisionDetection(Point pointElement1, int widthElement1, int heightElement1, Point pointElement2, int widthElement2, int heightElement2)
         {
             bool HitMade = true;
             // Integer halves: odd sizes round down, e.g. a width of 11 gives 5.
@@ -18,8 +18,8 @@ namespace _SemOpgave
             int scrollElementWidthCenter = widthElement2 / 2;
             int scrollElementHeightCenter = heightElement2 / 2;
 
-            int MadCenterPointX = pontElement1.X + MadWidthCenter;
-            int MadCenterPointY = pontElement1.Y + MadHeightCenter;
+            int MadCenterPointX = pointElement1.X + MadWidthCenter;
+            int MadCenterPointY = pointElement1.Y + MadHeightCenter;
             int scrollCenterPointX = pointElement2.X + scrollElementWidthCenter;
             int scrollCenterPointY = pointElement2.Y + scrollElementHeightCenter;
 

@@ -114,11 +114,11 @@ namespace _SemOpgave
         /// </summary>
         public GraphicsPath DrawSnake()
         {
-            Size elemetSize = new Size(size, size);
+            Size elementSize = new Size(size, size);
             GraphicsPath path = new GraphicsPath();
             for (int i = location.Count - 1; i > (location.Count - 1 - length); i--)
             {
-                Rectangle point = new Rectangle(location[i], elemetSize);
+                Rectangle point = new Rectangle(location[i], elementSize);
                 path.AddEllipse(point);
             }
 
@@ -161,12 +161,12 @@ namespace _SemOpgave
             if (itemIsDead)
             {
                 // Hvis item er døde, så kommer vi givt til koden under.
-                SnakeColidint(slange, p, timer);
+                SnakeColiding(slange, p, timer);
             }
 
             bool IsHitingWall = false;
             // Stops at the first wall hit and is skipped after a self-hit, so a death calls
-            // SnakeColidint once even where walls overlap.
+            // SnakeColiding once even where walls overlap.
             for (int i = 0; i < walls.Count && !itemIsDead; i++)
             {
                 IsHitingWall = SharedMethods.ColisionDetection(walls[i].Location, walls[i].Width, walls[i].Height,
@@ -174,7 +174,7 @@ namespace _SemOpgave
 
                 if (IsHitingWall)
                 {
-                    SnakeColidint(slange, p, timer);
+                    SnakeColiding(slange, p, timer);
                     break;
                 }
             }
@@ -184,7 +184,7 @@ namespace _SemOpgave
         /// Stops the shared timer on any death. Disabled snakes count as dead, so the name dialogs
         /// open only once every enabled snake has died.
         /// </summary>
-        private static void SnakeColidint(Slange[] slange, int p, Timer timer)
+        private static void SnakeColiding(Slange[] slange, int p, Timer timer)
         {
             timer.Stop();
             slange[p].Dead = true;

@@ -43,7 +43,7 @@ namespace _SemOpgave
 		}
 
 		/// <summary>
-		/// This hecks if the location and the walls location are colliding
+		/// This checks if the location and the walls location are colliding
 		/// </summary>
 		/// <returns>Returns a boolean where then they are colliding or not.</returns>
 		public Boolean IsColiding(Point point, Int32 width, Int32 height)
@@ -87,13 +87,12 @@ namespace _SemOpgave
 		internal static List<Wall> loadMap(int p, BufferedPanel panel1, List<Wall> walls)
 		{
 			// Clearing empties the caller's list object itself.
-			List<Wall> wallz = walls;
-			wallz.Clear();
-			wallz = DB.getWallTable(p);
+			walls.Clear();
+			walls = DB.getWallTable(p);
 			// The outer walls are appended to every loaded map. If the database read fails, the
 			// map is only the border.
-			wallz.AddRange(OuterWalls(panel1.Size.Width, panel1.Size.Height));
-			return wallz;
+			walls.AddRange(OuterWalls(panel1.Size.Width, panel1.Size.Height));
+			return walls;
 		}
 	}
 }
